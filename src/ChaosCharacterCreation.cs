@@ -1,13 +1,9 @@
 using BepInEx;
 using Jotunn.Utils;
 using System;
-using BepInEx.Configuration;
 using HarmonyLib;
 using System.Linq;
 using Jotunn.Managers;
-using Jotunn.Configs;
-using Jotunn.Entities;
-using Jotunn.Extensions;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Reflection;
