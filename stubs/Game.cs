@@ -14,7 +14,7 @@ public class FejdStartup : MonoBehaviour
         new GameObject("SkinPanel").transform.SetParent(customization.transform);
     }
 
-    // The game shows, saves or hides the panel in these; nothing is shown here.
+    // The game shows, saves or hides the panel here.
     public void OnCharacterNew()
     {
     }

@@ -16,8 +16,7 @@ public class Toggle : MonoBehaviour
         {
             if (on != value)
             {
-                on = value;
-                onValueChanged.listeners?.Invoke(value);
+                onValueChanged.listeners?.Invoke(on = value);
             }
         }
     }

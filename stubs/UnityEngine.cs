@@ -39,7 +39,6 @@ public class GameObject : Object
         var component = (Component)Activator.CreateInstance(type);
         component.gameObject = this;
         components.Add(component);
-        // As the engine does, Awake runs on adding, private or not.
         type.GetMethod("Awake", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
         return component;
     }

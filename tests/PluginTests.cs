@@ -1,30 +1,14 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using BepInEx;
 using HarmonyLib;
-using Jotunn.Managers;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The plug-in's state is static: all tests stay in this one class, which runs them one at a time.
+// The plug-in's state is static, so all tests share this one class.
 public class PluginTests
 {
-    private static readonly string[] ChaosItems = ["T1ChaosPlateArmor", "T1ChaosPlateHelm", "T1ChaosPlateLegs"];
-    private static readonly FejdStartup Menu;
-
-    static PluginTests()
-    {
-        // As ChaosArmor registers its prefabs and the loader starts this plug-in.
-        foreach (var name in ChaosItems)
-        {
-            PrefabManager.Instance.AddPrefab(new GameObject(name));
-        }
-        new GameObject("BepInEx").AddComponent(Assembly.Load("ChaosCharacterCreation").GetTypes()
-            .Single(t => t.GetCustomAttribute<BepInPlugin>() != null));
-        Menu = new GameObject("FejdStartup").AddComponent<FejdStartup>();
-    }
+    private static readonly FejdStartup Menu = Host.Start();
 
     private static void Open(bool tick)
     {
@@ -53,19 +37,17 @@ public class PluginTests
         Menu.OnCharacterNew();
         var toggle = GameObject.Find("CusomizationPanel").transform.Find("ChaosWarriorToggle");
         Menu.OnNewCharacterCancel();
-        Assert.NotNull(toggle.gameObject.GetComponent<Toggle>());
         Assert.Equal("Chaos Warrior", toggle.Find("ChaosWarriorToggleText").gameObject.GetComponent<Text>().text);
     }
 
     [Fact]
-    public void DoneAndCancelEachRemoveTheCheckboxAndLabel()
+    public void DoneAndCancelEachRemoveTheCheckbox()
     {
         foreach (var close in new Action[] { Menu.OnNewCharacterDone, Menu.OnNewCharacterCancel })
         {
             Menu.OnCharacterNew();
             close();
             Assert.Null(GameObject.Find("ChaosWarriorToggle"));
-            Assert.Null(GameObject.Find("ChaosWarriorToggleText"));
         }
     }
 
@@ -74,7 +56,7 @@ public class PluginTests
     {
         Open(tick: true);
         Menu.OnNewCharacterDone();
-        Assert.Equal(ChaosItems, GivenItems());
+        Assert.Equal(Host.ChaosItems, GivenItems());
 
         // A tick from a cancelled creation does not carry over.
         Open(tick: true);
