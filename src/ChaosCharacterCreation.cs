@@ -124,10 +124,9 @@ namespace ChaosCharacterCreation
         static void Prefix(ref GameObject[] ___m_defaultItems)
         {
             Jotunn.Logger.LogInfo("Humanoid GiveDefaultItems");
-            // The flag is static and outlives the creation screen; it is cleared only when the
-            // new-character panel opens again, so a later call here still sees the last ticked
-            // value.
+            // The tick is for the one character it was made for: giving its items uses it up.
             if (PatchUI.isChaos) {
+                PatchUI.isChaos = false;
                 //Add chaos armor to starting equipment
                 ___m_defaultItems = new GameObject[] {
                     PrefabManager.Instance.GetPrefab("T1ChaosPlateArmor"),

@@ -52,11 +52,12 @@ public class PluginTests
     }
 
     [Fact]
-    public void TickedCharacterStartsInChaosArmorAndReopeningClearsTheTick()
+    public void TickGivesChaosArmorToOneCharacterAndReopeningClearsIt()
     {
         Open(tick: true);
         Menu.OnNewCharacterDone();
         Assert.Equal(Host.ChaosItems, GivenItems());
+        Assert.Equal(["Club"], GivenItems());
 
         // A tick from a cancelled creation does not carry over.
         Open(tick: true);
