@@ -133,10 +133,10 @@ namespace ChaosCharacterCreation
                     PrefabManager.Instance.GetPrefab("T1ChaosPlateHelm"),
                     PrefabManager.Instance.GetPrefab("T1ChaosPlateLegs")
                 };
-                }
-                // If any prefab name is not registered, the array can hold nulls and reading
-                // item.name here will throw.
-                string stringToPrint = string.Join(", ", ___m_defaultItems.Select(item => item.name));
+            }
+            // If any prefab name is not registered, the array can hold nulls and reading
+            // item.name here will throw.
+            string stringToPrint = string.Join(", ", ___m_defaultItems.Select(item => item.name));
             Jotunn.Logger.LogInfo("default items: " + stringToPrint);
         }
     }
